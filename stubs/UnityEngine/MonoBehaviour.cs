@@ -85,7 +85,9 @@ namespace UnityEngine
 			MethodInfo m = FindMethod(GetType(), methodName);
 			if (m == null) return;
 			object[] args = m.GetParameters().Length == 1 ? new[] { value } : new object[0];
-			object result = m.Invoke(this, args);
+			object result;
+			try { result = m.Invoke(this, args); }
+			catch (TargetInvocationException e) { Runtime.Report(e.InnerException); return; }
 			if (result is IEnumerator routine) Run(routine, methodName);
 		}
 
@@ -122,7 +124,10 @@ namespace UnityEngine
 
 		internal void Step(Coroutine c)
 		{
-			if (!c.routine.MoveNext())
+			bool more;
+			try { more = c.routine.MoveNext(); }
+			catch (Exception e) { Runtime.Report(e); more = false; }
+			if (!more)
 			{
 				c.done = true;
 				coroutines.Remove(c);

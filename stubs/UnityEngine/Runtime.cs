@@ -21,6 +21,15 @@ namespace UnityEngine
 		const float fixedStep = 0.02f;
 		static float fixedTime;
 
+		/// <summary>Exceptions thrown by the scripts: logged as Unity does, and the game goes on.</summary>
+		public static readonly List<Exception> errors = new List<Exception>();
+
+		internal static void Report(Exception e)
+		{
+			errors.Add(e);
+			Debug.Log(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+		}
+
 		/// <summary>Registers the builder of a scene: it creates the scene's objects, before any of them wakes.</summary>
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 

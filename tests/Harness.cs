@@ -1,0 +1,37 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>A fresh start of the game for each test: empty prefs file, no objects, the statics a new process has.</summary>
+public static class Harness
+{
+	public static Commands Fresh (bool boot = true)
+	{
+		PlayerPrefs.path = Path.Combine (Path.GetTempPath (), "prefs-" + System.Guid.NewGuid () + ".json");
+		Runtime.Reset ();
+		Runtime.errors.Clear ();
+		levelScreen_first.unlockLevel_first = new bool[51];
+		levelScreen_first.starLevel_first = new int[51];
+		levelScreen_first.selectedLevel = levelScreen_first.lastOpenLevel = levelScreen_first.levelLastStar = 0;
+		home.isFromGamePlay = false;
+		GamePlayHandling.isOfflineMode = false;
+		Commands player = new Commands ();
+		if (boot)
+			player.Boot ();
+		return player;
+	}
+
+	/// <summary>Runs typed lines as the player's standard input would bring them.</summary>
+	public static void Type (this Commands player, params string[] lines)
+	{
+		foreach (string line in lines)
+			player.Execute (line);
+	}
+
+	public static GameObject Find (string path)
+	{
+		return Commands.Find (path, false);
+	}
+}
