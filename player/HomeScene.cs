@@ -8,14 +8,19 @@ public static partial class Scenes
 {
 	static void BuildHome ()
 	{
+		home homeScript = Add<home> (Obj ("home"));
 		GameObject ui = Obj ("UI Root");
+		GameObject panel = Obj ("home_panel", ui);
 		GameObject dialog = Obj ("Panel_Dialog", ui);
-		GameObject prefabs = Obj ("Prefabs", null, false);
-		GameObject fly = Obj ("TextFlyZone", prefabs);
+		GameObject levelScreen = Obj ("levelScreen", ui, false);
+		GameObject store = Obj ("store", ui, false);
+		GameObject fly = Obj ("TextFlyZone", Obj ("Prefabs", null, false));
 		Add<PopupAchievement> (fly);
 		Label ("Title", fly);
+		homeScript.levelScreen = levelScreen;
+		Opens ("play_btn", panel, levelScreen);
+		Opens ("store_btn", panel, store);
 
-		GameObject levelScreen = Obj ("levelScreen", ui, false);
 		levelScreen_first ls = Add<levelScreen_first> (levelScreen);
 		GameObject levels = Obj ("levels", levelScreen);
 		Add<Animation> (levels);
@@ -26,7 +31,7 @@ public static partial class Scenes
 		for (int p = 0; p < 5; p++)
 			ls.allPanel [p] = Obj ("Scroll View/Panel_" + (p + 1), levels, p == 0);
 		for (int n = 1; n <= 51; n++) {
-			GameObject level = Button (n.ToString (), ls.allPanel [Mathf.Min ((n - 1) / 12, 4)], ls, "levelBtnClick");
+			GameObject level = Button (n.ToString (), ls.allPanel [(n - 1) / 12], ls, "levelBtnClick");
 			Obj ("lock", level);
 			GameObject unlock = Obj ("unlock", level, false);
 			Label ("level_no", unlock, n.ToString ());
@@ -41,7 +46,6 @@ public static partial class Scenes
 		ls.backBtn = Button ("backBtn", levels, ls, "levelNextBackBtn", false);
 		Button ("close_btn", levels, ls, "levelScreenCancel");
 
-		GameObject store = Obj ("store", ui, false);
 		storeFirst_panel sp = Add<storeFirst_panel> (store);
 		sp.upgradeImg1 = Blank ("upgrade_empty");
 		sp.upgradeImg2 = Blank ("upgrade_full");
@@ -78,10 +82,5 @@ public static partial class Scenes
 			sp.ShopObjects [t] = Button ("tabs/" + tabs [t], store, sp, tabs [t] + "_fn");
 			Add<UI2DSprite> (sp.ShopObjects [t]);
 		}
-
-		GameObject panel = Obj ("home_panel", ui);
-		Opens ("play_btn", panel, levelScreen);
-		Opens ("store_btn", panel, store);
-		Add<home> (Obj ("home")).levelScreen = levelScreen;
 	}
 }

@@ -7,7 +7,7 @@ public class GamePlayHandling : MonoBehaviour
 	public GameObject pause_btn;
 	public GameObject other_score;
 	public GameObject customer_data;
-	public static bool isOfflineMode = false;
+	public static bool isOfflineMode = true;
 	public static int otherScore;
 
 	void Start ()

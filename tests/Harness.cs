@@ -16,7 +16,6 @@ public static class Harness
 		levelScreen_first.starLevel_first = new int[51];
 		levelScreen_first.selectedLevel = levelScreen_first.lastOpenLevel = levelScreen_first.levelLastStar = 0;
 		home.isFromGamePlay = false;
-		GamePlayHandling.isOfflineMode = false;
 		Commands player = new Commands ();
 		if (boot)
 			player.Boot ();

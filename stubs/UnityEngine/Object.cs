@@ -155,7 +155,7 @@ namespace UnityEngine
 			copy.name = original.name + "(Clone)";
 			copy.transform.position = position;
 			foreach (var pair in map)
-				if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
+				if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
 			Runtime.building = wasBuilding;
 			if (!wasBuilding && copy.activeInHierarchy) Runtime.Activate(copy);
 			return copy;
