@@ -178,7 +178,8 @@ public class GameUIHandling : MonoBehaviour
 		levelOver_panel.transform.Find ("prompt_offline/next_btn").gameObject.SetActive (false);
 		levelOver_panel.transform.Find ("prompt_offline/reload_btn").gameObject.SetActive (false);
 		
-		levelScreen_first.unlockLevel_first [levelScreen_first.selectedLevel] = true;
+		if (levelScreen_first.selectedLevel < levelScreen_first.unlockLevel_first.Length)
+			levelScreen_first.unlockLevel_first [levelScreen_first.selectedLevel] = true;
 		PlayerPrefsX.SetBoolArray ("unlockLevel_first", levelScreen_first.unlockLevel_first);
 
 		levelScreen_first.starLevel_first [levelScreen_first.selectedLevel - 1] = 1;
