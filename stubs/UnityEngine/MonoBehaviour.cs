@@ -91,7 +91,16 @@ namespace UnityEngine
 			if (result is IEnumerator routine) Run(routine, methodName);
 		}
 
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
 		static MethodInfo FindMethod(Type type, string name)
+		{
+			MethodInfo found;
+			if (!methods.TryGetValue((type, name), out found)) methods[(type, name)] = found = Lookup(type, name);
+			return found;
+		}
+
+		static MethodInfo Lookup(Type type, string name)
 		{
 			for (; type != null && type != typeof(MonoBehaviour); type = type.BaseType)
 			{
