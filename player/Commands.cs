@@ -1,9 +1,11 @@
 /*
  * The player's commands, one a line: wait SECONDS, tap NAME-OR-PATH, drag ITEM onto TARGET,
- * click PATH, show PATH, prefs. Names and paths may hold spaces. An unknown name or command says
- * so and the player goes on.
+ * click PATH, show PATH, prefs. Names and paths may hold spaces; PATH#N picks the Nth of several
+ * objects of that path. Each input takes a frame, as Unity delivers one a frame. An unknown name
+ * or command says so and the player goes on.
  */
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using UnityEngine;
@@ -34,6 +36,7 @@ public class Commands
 			break;
 		case "tap":
 			Tap (rest);
+			Runtime.Step (0.02f);
 			break;
 		case "drag":
 			int onto = rest.IndexOf (" onto ");
@@ -41,9 +44,11 @@ public class Commands
 				Console.WriteLine ("drag ITEM onto TARGET");
 			else
 				Drag (rest.Substring (0, onto).Trim (), rest.Substring (onto + 6).Trim ());
+			Runtime.Step (0.02f);
 			break;
 		case "click":
 			Click (rest);
+			Runtime.Step (0.02f);
 			break;
 		case "show":
 			GameObject shown = Resolve (rest, false);
@@ -59,9 +64,20 @@ public class Commands
 		}
 	}
 
-	/// <summary>An object by path from a root ("UI Root/levelOver_panel"), active or not where allowed, else by name among the active ones.</summary>
+	/// <summary>
+	/// An object by path from a root ("UI Root/levelOver_panel"), active or not where allowed, else by
+	/// name among the active ones; "PATH#2" takes the second active object that the path fits.
+	/// </summary>
 	public static GameObject Find (string path, bool activeOnly)
 	{
+		int hash = path.LastIndexOf ('#');
+		int nth;
+		if (hash > 0 && int.TryParse (path.Substring (hash + 1), out nth)) {
+			List<GameObject> fits = new List<GameObject> ();
+			foreach (GameObject root in Runtime.Roots)
+				Collect (root.transform, path.Substring (0, hash), fits);
+			return nth >= 1 && nth <= fits.Count ? fits [nth - 1] : null;
+		}
 		string[] parts = path.Split ('/');
 		foreach (GameObject root in Runtime.Roots) {
 			if (root.name != parts [0] || (activeOnly && !root.activeSelf))
@@ -75,6 +91,19 @@ public class Commands
 		GameObject parent = GameObject.Find (parts [0]);
 		Transform found = parent == null ? null : parent.transform.Find (path.Substring (parts [0].Length + 1));
 		return found != null && (!activeOnly || found.gameObject.activeInHierarchy) ? found.gameObject : null;
+	}
+
+	static void Collect (Transform t, string path, List<GameObject> fits)
+	{
+		if (!t.gameObject.activeSelf)
+			return;
+		string full = t.name;
+		for (Transform p = t.parent; p != null; p = p.parent)
+			full = p.name + "/" + full;
+		if (full == path || full.EndsWith ("/" + path))
+			fits.Add (t.gameObject);
+		foreach (Transform child in t)
+			Collect (child, path, fits);
 	}
 
 	GameObject Resolve (string path, bool activeOnly)

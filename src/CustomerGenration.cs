@@ -119,7 +119,7 @@ public class CustomerGenration : MonoBehaviour {
 	public bool isCustomerOnScreen()
 	{
 		for(int i=0; i<generatedCustomer.Length; i++){
-			if(generatedCustomer[i] != null && generatedCustomer[i].activeSelf){
+			if(generatedCustomer[i] != null){
 				return true;
 			}
 		}
@@ -139,7 +139,7 @@ public class CustomerGenration : MonoBehaviour {
 
 	public void allCustomerCashCompleted()
 	{
-		if(current_customerNo >= total_customer)
+		if(current_customerNo >= total_customer && !GameUIHandling.isStopEverything)
 		{
 			if(GamePlayHandling.isOfflineMode)
 			{

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Cooks a patty ("tikki") or a sausage ("sas") on its pan, beside dragDrop on the prefab. It fries for
-/// its making time, then it is cooked and can be dragged; left on the pan for its burn time more it
+/// its making time (its sound paused with the game), then it is cooked and can be dragged; left on the pan for its burn time more it
 /// burns, and then only the Dustbin takes it. Dropped on a bun whose "tikki"/"sas" is off it goes on
 /// it; dropped on the Dustbin it is thrown away; dropped anywhere else it returns to the pan.
 /// </summary>
@@ -27,19 +27,22 @@ public class cookingHandling : MonoBehaviour
 		GetComponent<dragDrop> ().isCanDrag = false;
 		GetComponent<AudioSource> ().clip = isTikki ? SoundManager.Static.TikkiFrySound : SoundManager.Static.SausageFrySound;
 		GetComponent<AudioSource> ().loop = true;
-		if (PlayerPrefs.GetInt ("music_on", 1) == 1) {
-			GetComponent<AudioSource> ().Play ();
-		}
 	}
 
 	void Update ()
 	{
+		if (SoundManager.Static.PauseSound && GetComponent<AudioSource> ().isPlaying) {
+			GetComponent<AudioSource> ().Pause ();
+		} else if (!SoundManager.Static.PauseSound && !isCooked && !GetComponent<AudioSource> ().isPlaying && PlayerPrefs.GetInt ("music_on", 1) == 1) {
+			GetComponent<AudioSource> ().Play ();
+		}
 		if (GameUIHandling.isStopEverything || isBurnt) {
 			return;
 		}
 		cookTime += Time.deltaTime;
 		if (!isCooked && cookTime >= makingTime) {
 			isCooked = true;
+			GetComponent<AudioSource> ().Stop ();
 			SoundManager.Static.ReadySoundPlay ();
 			cookedCircle.SetActive (true);
 			GetComponent<dragDrop> ().isCanDrag = true;
@@ -48,7 +51,6 @@ public class cookingHandling : MonoBehaviour
 			}
 		} else if (isCooked && cookTime >= makingTime + burnTime) {
 			isBurnt = true;
-			GetComponent<AudioSource> ().Stop ();
 			if (PlayerPrefs.GetInt ("music_on", 1) == 1 && SoundManager.Static.FoodBurnSound != null) {
 				AudioSource.PlayClipAtPoint (SoundManager.Static.FoodBurnSound, Vector3.zero);
 			}
@@ -105,7 +107,6 @@ public class cookingHandling : MonoBehaviour
 			if (raw_data.sas2 == gameObject) raw_data.sas2 = null;
 			if (raw_data.sas3 == gameObject) raw_data.sas3 = null;
 		}
-		GetComponent<AudioSource> ().Stop ();
 		Destroy (gameObject);
 	}
 

@@ -4,7 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>A fresh start of the game for each test: empty prefs file, no objects, the statics a new process has.</summary>
+/// <summary>A fresh start of the game for each test: empty prefs file, no objects, the game's statics as a new process has them.</summary>
 public static class Harness
 {
 	public static Commands Fresh (bool boot = true)
@@ -16,6 +16,9 @@ public static class Harness
 		levelScreen_first.starLevel_first = new int[51];
 		levelScreen_first.selectedLevel = levelScreen_first.lastOpenLevel = levelScreen_first.levelLastStar = 0;
 		home.isFromGamePlay = false;
+		GamePlayHandling.isOfflineMode = true;
+		DataEntry.serverdCustomer = 0;
+		StoreManagerScript.isOnceUpdateValue = false;
 		Commands player = new Commands ();
 		if (boot)
 			player.Boot ();

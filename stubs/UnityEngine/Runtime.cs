@@ -188,7 +188,10 @@ namespace UnityEngine
 		static void Deactivate(Transform t)
 		{
 			foreach (Component c in t.gameObject.components.ToArray())
+			{
 				if (c is MonoBehaviour mb) mb.Deactivate();
+				if (c is AudioSource a) a.Stop();
+			}
 			foreach (Transform child in t.children.ToArray())
 				if (child.gameObject.activeSelf) Deactivate(child);
 		}
