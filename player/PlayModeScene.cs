@@ -132,7 +132,7 @@ public static partial class Scenes
 		for (int p = 0; p < 2; p++) {
 			GameObject place = cg.customer_place [p] = Obj ("place" + (p + 1), generation);
 			At (place, p == 0 ? -2.5f : 2.5f, 2f);
-			GameObject bill = Touch (Obj ("bill_amount", place, false), 60);
+			GameObject bill = Touch (Obj ("bill_amount", place, false));
 			Add<onBillClick> (bill);
 			Add<TextLayer> (bill).SortLayer = 60;
 			At (bill, 0f, -1.2f);
