@@ -52,7 +52,7 @@ public class KitchenTests
 		GameObject customer = Harness.Find (Play.Customer (1));
 		CustomerHandling ch = customer.GetComponent<CustomerHandling> ();
 		ch.currentHealth = 45;
-		player.Type ("wait 0.3");
+		player.Type ("wait 0.6");
 		Assert.True (Harness.Find (Play.Customer (1) + "/customer/expression/exp2").activeSelf);
 		Assert.True (Harness.Find (Play.Customer (1) + "/Order/smile2").activeSelf);
 		player.Type ("drag runTimeData/burger+tikki onto " + Play.Customer (1));

@@ -53,7 +53,7 @@ public static class Play
 	static bool Standing (int place)
 	{
 		GameObject c = Generation.generatedCustomer [place - 1];
-		return c != null && c.activeInHierarchy && c.transform.Find ("Order").gameObject.activeSelf;
+		return c != null && c.activeInHierarchy && c.transform.position == c.GetComponent<CustomerHandling> ().final_pos && c.transform.Find ("Order").gameObject.activeSelf;
 	}
 
 	public static string Label (string path)
