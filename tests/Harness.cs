@@ -32,6 +32,20 @@ public static class Harness
 			player.Execute (line);
 	}
 
+	/// <summary>What the game prints while the action runs.</summary>
+	public static string Printed (System.Action action)
+	{
+		TextWriter was = System.Console.Out;
+		StringWriter output = new StringWriter ();
+		System.Console.SetOut (output);
+		try {
+			action ();
+		} finally {
+			System.Console.SetOut (was);
+		}
+		return output.ToString ();
+	}
+
 	public static GameObject Find (string path)
 	{
 		return Commands.Find (path, false);

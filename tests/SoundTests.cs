@@ -1,30 +1,15 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class SoundTests
 {
-	static string Printed (Action action)
-	{
-		TextWriter was = Console.Out;
-		StringWriter output = new StringWriter ();
-		Console.SetOut (output);
-		try {
-			action ();
-		} finally {
-			Console.SetOut (was);
-		}
-		return output.ToString ();
-	}
-
 	[Fact]
 	public void EffectsPlayOnlyWithMusicOn ()
 	{
 		Harness.Fresh ();
-		Assert.Contains ("[sound] ButtonSound", Printed (() => SoundManager.Static.ButtonSoundPlay ()));
+		Assert.Contains ("[sound] ButtonSound", Harness.Printed (() => SoundManager.Static.ButtonSoundPlay ()));
 		PlayerPrefs.SetInt ("music_on", 0);
-		Assert.Equal ("", Printed (() => {
+		Assert.Equal ("", Harness.Printed (() => {
 			SoundManager.Static.ButtonSoundPlay ();
 			SoundManager.Static.StarSoundPlay (1);
 		}));
@@ -37,7 +22,7 @@ public class SoundTests
 		AudioSource track = GameObject.Find ("Engine").GetComponent<AudioSource> ();
 		Assert.Equal ("OuterBgSound", track.clip.name);
 		Assert.Equal (0.6f, track.pitch);
-		Assert.Equal ("", Printed (() => SoundManager.Static.OuterBgSoundPlay ()));
+		Assert.Equal ("", Harness.Printed (() => SoundManager.Static.OuterBgSoundPlay ()));
 		SoundManager.Static.InnerBgSoundPlay ();
 		Assert.Equal ("InnerBgSound", track.clip.name);
 		Assert.Equal (0.8f, track.pitch);
