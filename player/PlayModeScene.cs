@@ -78,12 +78,12 @@ public static partial class Scenes
 		Label ("level_no", over);
 		foreach (string l in new[] { "earn_now", "total_earnings", "tip", "customer_served", "current_balance" }) {
 			Label (l + "_lbl", over, "0");
-			Label ("lbls/" + l, over, l.Replace ('_', ' '));
+			Obj ("lbls/" + l, over);
 		}
 		for (int s = 1; s <= 3; s++)
 			Obj ("star" + s + "/fill", over, false);
-		Label ("lvl_cmp", over, "Level complete");
-		Label ("level_failed", over, "Level failed").gameObject.SetActive (false);
+		Obj ("lvl_cmp", over);
+		Obj ("level_failed", over, false);
 		Button ("home_btn", over, gui, "home_btn");
 		Button ("next_btn", over, gui, "next_btn");
 		Button ("reload_btn", over, gui, "restart_btn");
@@ -93,18 +93,9 @@ public static partial class Scenes
 			Obj (n.ToString (), openItem, false);
 
 		// tut1..tut17 must be the tutorial's only children, in order (tutorialHandle opens GetChild (N)).
-		string[] steps = {
-			"Welcome to your restaurant!", "Cook what the customers order and serve it before they lose patience.",
-			"Tap the burger bun.", "Tap the raw patty to put it on the pan.", "Wait for the patty to cook.",
-			"Drag the cooked patty onto the bun.", "Here comes a customer.", "Drag the burger to the customer.",
-			"Tap the bill to collect the coins.", "Well done! Here comes another customer.", "This one wants a hot dog.",
-			"Tap the hot dog bun.", "Tap the raw sausage to put it on the pan.", "Wait for the sausage to cook.",
-			"Drag the cooked sausage onto the bun.", "Drag the hot dog to the customer.", "Tap the bill to collect the coins."
-		};
 		gui.tutorialPanel = Obj ("tutorial", ui, false);
-		for (int t = 1; t <= steps.Length; t++) {
+		for (int t = 1; t <= 17; t++) {
 			GameObject tut = Obj ("tut" + t, gui.tutorialPanel, false);
-			Label ("text", tut, steps [t - 1]);
 			if (t == 1 || t == 2 || t == 11)
 				Button ("ok_btn", tut, gui, "tutorialHandle");
 			else if (t == 10)
