@@ -119,7 +119,7 @@ public class CustomerGenration : MonoBehaviour {
 	public bool isCustomerOnScreen()
 	{
 		for(int i=0; i<generatedCustomer.Length; i++){
-			if(generatedCustomer[i] != null){
+			if(generatedCustomer[i] != null && (generatedCustomer[i].activeSelf || !GameUIHandling.isTimeOver)){
 				return true;
 			}
 		}

@@ -78,6 +78,7 @@ public class DataEntry : MonoBehaviour {
 		custOrder3 = 0;
 		total_order = 0;
 		leveltip = 0;
+		serverdCustomer = 0;
 
 		if(GamePlayHandling.isOfflineMode)
 		{

@@ -121,4 +121,25 @@ public class KitchenTests
 		Assert.Equal (10, PlayerPrefs.GetInt ("cupcake1_count"));
 		Assert.Equal ("Not enough coins.", Play.Label ("UI Root/Panel_Dialog/PopupAchievement(Clone)/Title"));
 	}
+
+	[Fact]
+	public void ACustomerStillToComeKeepsTheLevelOpenUntilTheTimeIsOver ()
+	{
+		Commands player = Play.Level (1, true);
+		player.Type ("wait 5.1");
+		CustomerGenration generation = Play.Generation;
+		generation.generatedCustomer [0] = null;
+		generation.generatedCustomer [1].SetActive (false);
+		CustomerGenration.current_customerNo = 5;
+		player.Type ("wait 0.02");
+		Harness.Find ("CustomerGeneration/place1/anim").SetActive (true);
+		player.Type ("wait 1");
+		Assert.False (Harness.Find ("UI Root/levelOver_panel").activeSelf);
+		DataEntry.level_time = 0;
+		GameUIHandling.isTimeOver = true;
+		generation.generatedCustomer [1].SetActive (false);
+		Harness.Find ("CustomerGeneration/place1/anim").SetActive (true);
+		player.Type ("wait 1");
+		Assert.True (Harness.Find ("UI Root/levelOver_panel").activeSelf);
+	}
 }

@@ -31,6 +31,7 @@ public class LevelOverTests
 		PlayerPrefsX.SetBool ("isTuotialActive", false);
 		player.Type ("click UI Root/home_panel/play_btn");
 		levelScreen_first.selectedLevel = levelScreen_first.lastOpenLevel = 1;
+		DataEntry.serverdCustomer = 3;
 		Application.LoadLevel ("PlayMode");
 		player.Type ("wait 0.02");
 		DataEntry.levelTotal_customer = 2;
