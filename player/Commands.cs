@@ -1,8 +1,8 @@
 /*
  * The player's commands, one a line: wait SECONDS, tap NAME-OR-PATH, drag ITEM onto TARGET,
- * click PATH, show PATH, prefs. Names and paths may hold spaces; PATH#N picks the Nth of several
- * objects of that path. Each input takes a frame, as Unity delivers one a frame. An unknown name
- * or command says so and the player goes on.
+ * click PATH, show PATH (names, (off), label texts, [2D sprites]), prefs. Names and paths may hold
+ * spaces; PATH#N picks the Nth of several objects of that path. Each input takes a frame, as Unity
+ * delivers one a frame. An unknown name or command says so and the player goes on.
  */
 using System;
 using System.Collections.Generic;
@@ -181,6 +181,9 @@ public class Commands
 		UILabel label = t.GetComponent<UILabel> ();
 		if (label != null)
 			sb.Append (" \"").Append (label.text).Append ('"');
+		UI2DSprite sprite = t.GetComponent<UI2DSprite> ();
+		if (sprite != null && sprite.sprite2D != null)
+			sb.Append (" [").Append (sprite.sprite2D.name).Append (']');
 		sb.AppendLine ();
 		foreach (Transform child in t)
 			sb.Append (Show (child, indent + "  "));

@@ -43,7 +43,7 @@ namespace UnityEngine
 			roots.Clear();
 			destroys.Clear();
 			pendingScene = null;
-			Time.time = Time.unscaledTime = fixedTime = 0f;
+			Time.time = fixedTime = 0f;
 			Time.timeScale = 1f;
 			Application.loadedLevelName = null;
 		}
@@ -58,8 +58,6 @@ namespace UnityEngine
 		{
 			frame++;
 			RunStarts();
-			Time.unscaledDeltaTime = dt;
-			Time.unscaledTime += dt;
 			float scaled = dt * Time.timeScale;
 			Time.time += scaled;
 			Time.deltaTime = fixedStep;

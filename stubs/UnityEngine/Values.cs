@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Unity engine: the value types and static services the scripts call - Vector3
- * (== within Unity's tolerance), Quaternion.identity, Rect, Time (scaled and unscaled), Random,
+ * (== within Unity's tolerance), Quaternion.identity, Rect, Time (scaled), Random,
  * Debug (standard output), Screen, Input (the mouse position is set by the player) and
  * Application (scene loading through Runtime).
  */
@@ -33,8 +33,6 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Vector3 v && this == v; }
 
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
-
-		public override string ToString() { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")"; }
 
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
@@ -70,8 +68,6 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
 		public static float smoothDeltaTime { get; internal set; }
-		public static float unscaledTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float timeScale = 1f;
 	}
 
