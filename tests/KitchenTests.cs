@@ -6,10 +6,7 @@ public class KitchenTests
 	[Fact]
 	public void ACustomerIsServedThroughTheKitchenAndPays ()
 	{
-		Commands player = Play.Level (1, true);
-		Play.Orders (0, 0, 0, 0, 0);
-		Play.Burger (player);
-		Play.Customers (player);
+		Commands player = Play.Waiting (Play.Burger, 0, 0, 0, 0, 0);
 		string customer = Play.Customer (1);
 		player.Type ("drag runTimeData/burger+tikki onto " + customer, "wait 0.1");
 		Assert.Null (Harness.Find ("runTimeData/burger+tikki"));
@@ -27,10 +24,7 @@ public class KitchenTests
 	[Fact]
 	public void ItemsGoOnlyToAMatchingOrderOrTheDustbin ()
 	{
-		Commands player = Play.Level (1, true);
-		Play.Orders (0, 0, 0, 0, 0);
-		Play.HotDog (player);
-		Play.Customers (player);
+		Commands player = Play.Waiting (Play.HotDog, 0, 0, 0, 0, 0);
 		player.Type ("drag runTimeData/sausage+sas onto " + Play.Customer (1), "wait 1");
 		GameObject hotDog = Harness.Find ("runTimeData/sausage+sas");
 		Assert.NotNull (hotDog);
@@ -45,10 +39,7 @@ public class KitchenTests
 	[Fact]
 	public void PatienceFallsThroughTheFacesSetsTheTipAndEndsInLeaving ()
 	{
-		Commands player = Play.Level (1, true);
-		Play.Orders (0, 0, 0, 0, 0);
-		Play.Burger (player);
-		Play.Customers (player);
+		Commands player = Play.Waiting (Play.Burger, 0, 0, 0, 0, 0);
 		GameObject customer = Harness.Find (Play.Customer (1));
 		CustomerHandling ch = customer.GetComponent<CustomerHandling> ();
 		ch.currentHealth = 45;

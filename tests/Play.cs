@@ -43,6 +43,16 @@ public static class Play
 		return "CustomerGeneration/" + Generation.generatedCustomer [place - 1].name;
 	}
 
+	/// <summary>Level 1 started; its customers order these items; cook runs; then both customers stand waiting.</summary>
+	public static Commands Waiting (System.Action<Commands> cook, params int[] items)
+	{
+		Commands player = Level (1, true);
+		Orders (items);
+		cook (player);
+		Customers (player);
+		return player;
+	}
+
 	/// <summary>Waits until both places have their customer standing with an order.</summary>
 	public static void Customers (Commands player)
 	{

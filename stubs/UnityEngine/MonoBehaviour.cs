@@ -26,7 +26,6 @@ namespace UnityEngine
 		internal readonly string methodName;
 		internal float resumeAt;
 		internal int resumeFrame;
-		internal bool done;
 
 		internal Coroutine(IEnumerator routine, string methodName)
 		{
@@ -138,7 +137,6 @@ namespace UnityEngine
 			catch (Exception e) { Runtime.Report(e); more = false; }
 			if (!more)
 			{
-				c.done = true;
 				coroutines.Remove(c);
 				return;
 			}
@@ -152,7 +150,7 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToArray())
 			{
 				if (destroyed || !gameObject.activeInHierarchy) return;
-				if (c.done || !coroutines.Contains(c)) continue;
+				if (!coroutines.Contains(c)) continue;
 				if (Runtime.frame >= c.resumeFrame && Time.time >= c.resumeAt) Step(c);
 			}
 		}
