@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Cooks a patty ("tikki") or a sausage ("sas") on its pan, beside dragDrop on the prefab. It fries for
 /// its making time (its sound paused with the game), then it is cooked and can be dragged; left on the pan for its burn time more it
-/// burns, and then only the Dustbin takes it. Dropped on a bun whose "tikki"/"sas" is off it goes on
+/// burns (never in the tutorial), and then only the Dustbin takes it. Dropped on a bun whose "tikki"/"sas" is off it goes on
 /// it; dropped on the Dustbin it is thrown away; dropped anywhere else it returns to the pan.
 /// </summary>
 public class cookingHandling : MonoBehaviour
@@ -49,7 +49,7 @@ public class cookingHandling : MonoBehaviour
 			if (PlayerPrefsX.GetBool ("isTuotialActive")) {
 				tutorialStep (isTikki ? "tut5" : "tut14", isTikki ? "tut6" : "tut15");
 			}
-		} else if (isCooked && cookTime >= makingTime + burnTime) {
+		} else if (isCooked && cookTime >= makingTime + burnTime && !PlayerPrefsX.GetBool ("isTuotialActive")) {
 			isBurnt = true;
 			if (PlayerPrefs.GetInt ("music_on", 1) == 1 && SoundManager.Static.FoodBurnSound != null) {
 				AudioSource.PlayClipAtPoint (SoundManager.Static.FoodBurnSound, Vector3.zero);

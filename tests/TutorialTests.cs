@@ -15,12 +15,19 @@ public class TutorialTests
 		Assert.True (Showing (step), "tut" + step);
 	}
 
-	[Fact]
-	public void AFreshSavePlaysTheTutorialToTheLevelCompletePanel ()
+	/// <summary>A fresh save opens level 1 from the level screen: the tutorial.</summary>
+	static Commands Tutorial ()
 	{
 		Commands player = Harness.Fresh ();
 		Runtime.Run (2.1f);
 		player.Type ("click UI Root/home_panel/play_btn", "wait 0.2", "click UI Root/levelScreen/levels/Scroll View/Panel_1/1", "wait 1.1");
+		return player;
+	}
+
+	[Fact]
+	public void AFreshSavePlaysTheTutorialToTheLevelCompletePanel ()
+	{
+		Commands player = Tutorial ();
 		Assert.True (Showing (1));
 		Assert.False (Harness.Find ("UI Root/target_panel").activeSelf);
 		player.Type ("click UI Root/tutorial/tut1/ok_btn", "click UI Root/tutorial/tut2/ok_btn");
@@ -58,5 +65,16 @@ public class TutorialTests
 		Assert.True (Harness.Find ("UI Root/target_panel").activeSelf);
 		Assert.Equal ("Level 2", Play.Label ("UI Root/target_panel/prompt/level_no"));
 		Assert.Empty (Runtime.errors);
+	}
+
+	[Fact]
+	public void InTheTutorialACookedPattyLeftOnThePanDoesNotBurn ()
+	{
+		Commands player = Tutorial ();
+		player.Type ("click UI Root/tutorial/tut1/ok_btn", "click UI Root/tutorial/tut2/ok_btn", "tap Kitchen/burger_bun", "tap Kitchen/raw_tikki", "wait 40");
+		Assert.False (Harness.Find ("runTimeData/tikki").GetComponent<cookingHandling> ().isBurnt);
+		player.Type ("drag runTimeData/tikki onto runTimeData/burger");
+		Assert.NotNull (Harness.Find ("runTimeData/burger+tikki"));
+		Until (player, 8);
 	}
 }
