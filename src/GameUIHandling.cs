@@ -139,6 +139,9 @@ public class GameUIHandling : MonoBehaviour
 
 				isTimeOver = true;
 				CancelInvoke ("levelTimer");
+				CustomerGenration CG = GameObject.Find ("CustomerGeneration").GetComponent<CustomerGenration> ();
+				if (!CG.isCustomerOnScreen () && !CG.isCashOnScreen ())
+					checkForLevelOver (0);
 			}
 		}
 	}

@@ -23,7 +23,7 @@ public class anim_transfer : MonoBehaviour {
             if(DataEntry.level_time <= 0)
             {
                 Debug.Log("only check when level time finish on bill click");
-                if (!GameObject.Find("CustomerGeneration").GetComponent<CustomerGenration>().isCustomerOnScreen())
+                if (!GameObject.Find("CustomerGeneration").GetComponent<CustomerGenration>().isCustomerOnScreen() && !GameUIHandling.isStopEverything)
                      GameObject.Find("UI Root").GetComponent<GameUIHandling>().checkForLevelOver(0);
             }
             else

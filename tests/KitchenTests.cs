@@ -133,4 +133,23 @@ public class KitchenTests
 		player.Type ("wait 1");
 		Assert.True (Harness.Find ("UI Root/levelOver_panel").activeSelf);
 	}
+
+	[Fact]
+	public void TheTimeRunningOutWhileBothPlacesWaitForTheirNextCustomerEndsTheLevelOnce ()
+	{
+		Commands player = Play.Waiting (Play.Burger, 0, 0, 0, 0, 0);
+		player.Type ("drag runTimeData/burger+tikki onto " + Play.Customer (1), "wait 0.1");
+		// the bill's tap, the other customer's patience running out and the clock's last tick come
+		// between two frames, so that both next customers are still waiting to walk in
+		Harness.Find ("CustomerGeneration/place1/bill_amount").SendMessage ("OnMouseDown");
+		GameObject other = Harness.Find (Play.Customer (2));
+		other.GetComponent<CustomerHandling> ().currentHealth = 0;
+		other.SendMessage ("health_bar_fn");
+		DataEntry.level_time = 1;
+		Harness.Find ("UI Root").SendMessage ("levelTimer");
+		Assert.True (Harness.Find (Play.Over + "level_failed").activeInHierarchy);
+		player.Type ("wait 5");
+		Assert.Equal (1000 + 12 + 4, PlayerPrefs.GetInt ("Total_Cash"));
+		Assert.False (Play.Generation.generatedCustomer [0].activeSelf || Play.Generation.generatedCustomer [1].activeSelf);
+	}
 }
