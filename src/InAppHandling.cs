@@ -10,8 +10,9 @@ public class InAppHandling : MonoBehaviour
 	public GameObject inappHandling;
 
 
-	void Start ()
+	void OnEnable ()
 	{
+		total_coin.text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
 	}
 	
 
@@ -19,6 +20,7 @@ public class InAppHandling : MonoBehaviour
 	{
 		if (StoreManagerScript.isOnceUpdateValue) {
 			StoreManagerScript.isOnceUpdateValue = false;
+			total_coin.text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
 		}
 	}
 

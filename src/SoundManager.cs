@@ -547,8 +547,8 @@ public class SoundManager : MonoBehaviour {
 			if (hold)
 				DontDestroyOnLoad(aGamePlayObj);//Not destroyed when changing level
 
-			// When music is off, the object is still created but silent, and a later ResumeMusic
-			// call with the same name will start it playing.
+			// When music is off, the object is still created but silent, and ResumeMusic leaves
+			// it silent.
 			if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
 			{
 				aGamePlayObj.GetComponent<AudioSource>().Play();
@@ -597,7 +597,7 @@ public class SoundManager : MonoBehaviour {
 	{
 		string str = "MusicLoopInstance(" + audioName + ")";
 		GameObject aGamePlayObj = GameObject.Find(str);
-		if (aGamePlayObj != null)
+		if (aGamePlayObj != null && PlayerPrefs.GetInt("music_on", 1) == (int)1)
 		{
 			aGamePlayObj.GetComponent<AudioSource>().Play();
 		}

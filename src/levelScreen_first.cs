@@ -306,7 +306,7 @@ public class levelScreen_first : MonoBehaviour
 					allPanel [i].SetActive (false);
 			}
 		}
-		else if (lastOpenLevel > 47 && lastOpenLevel <= 50)
+		else if (lastOpenLevel > 47 && lastOpenLevel <= 51)
 		{
 			for (int i = 0; i < allPanel.Length; i++) 
 			{

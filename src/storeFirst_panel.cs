@@ -210,12 +210,12 @@ public class storeFirst_panel : MonoBehaviour {
 			if (ii == 7 && PlayerPrefs.GetInt(machineitem_key[ii-1]) == 1) {
 
 				PlayerPrefs.SetInt(machineitem_key[ii],1);
-				machine_initialValue(ii,ii+1);
+				machine_initialValue(ii-1,ii+1);
 			}
 			else if (ii == 10 && PlayerPrefs.GetInt(machineitem_key[ii-1]) == 1)
 			{
 				PlayerPrefs.SetInt(machineitem_key[ii-2],1);
-				machine_initialValue(ii-2,ii-1);
+				machine_initialValue(ii-2,ii);
 			}
 			else
 			{

@@ -72,13 +72,15 @@ public class LevelSelectTests
 	[Fact]
 	public void PanelIsPickedFromTheLastOpenedLevel ()
 	{
-		Commands player = Home ();
-		levelScreen_first.lastOpenLevel = levelScreen_first.selectedLevel = 13;
-		player.Type ("click UI Root/home_panel/play_btn", "wait 0.02");
-		Assert.True (On (Levels + "Scroll View/Panel_2"));
-		Assert.False (On (Levels + "Scroll View/Panel_1"));
-		Assert.True (On (Levels + "backBtn"));
-		Assert.True (On (Levels + "nextBtn"));
+		foreach (var (level, panel) in new[] { (13, 2), (51, 5) }) {
+			Commands player = Home ();
+			levelScreen_first.lastOpenLevel = levelScreen_first.selectedLevel = level;
+			player.Type ("click UI Root/home_panel/play_btn", "wait 0.02");
+			Assert.True (On (Levels + "Scroll View/Panel_" + panel));
+			Assert.False (On (Levels + "Scroll View/Panel_1"));
+			Assert.True (On (Levels + "backBtn"));
+			Assert.Equal (panel < 5, On (Levels + "nextBtn"));
+		}
 	}
 
 	[Fact]

@@ -12,6 +12,9 @@ public class SoundTests
 		Assert.Equal ("", Harness.Printed (() => {
 			SoundManager.Static.ButtonSoundPlay ();
 			SoundManager.Static.StarSoundPlay (1);
+			SoundManager.DPlayMusicInstance ("TimerRemainingSound", true, false, 1, 0);
+			SoundManager.PauseMusic ("TimerRemainingSound");
+			SoundManager.ResumeMusic ("TimerRemainingSound");
 		}));
 	}
 

@@ -64,15 +64,18 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void FryMachineBringsItsUpgradeLevel ()
+	public void AMachineAndItsUpgradeBringEachOtherAndBothRowsShowIt ()
 	{
-		Commands player = Store (1200);
+		Commands player = Store (3200);
 		player.Type ("click UI Root/store/tabs/machine_btn", "wait 0.3");
 		Assert.True (Harness.Find (Machines + "7_fryMachine/lock").activeSelf);
-		player.Type ("click " + Machines + "7_fryMachine/button");
+		player.Type ("click " + Machines + "7_fryMachine/button", "click " + Machines + "10_drinkMachineUpgrade/button");
 		Assert.Equal (1, PlayerPrefs.GetInt ("FryCount_first"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("fryMachineUpgradeNo_first"));
-		Assert.False (Harness.Find (Machines + "8_fryMachineUpgrade/lock").activeSelf);
+		Assert.Equal (1, PlayerPrefs.GetInt ("DrinkMachineCount_first"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("drinkMachineUpgradeNo_first"));
+		foreach (string row in new[] { "7_fryMachine", "8_fryMachineUpgrade", "9_drinkMachine", "10_drinkMachineUpgrade" })
+			Assert.False (Harness.Find (Machines + row + "/lock").activeSelf, row);
 		Assert.Equal ("1200", Text (Machines + "8_fryMachineUpgrade/button/amount"));
 	}
 
@@ -97,5 +100,16 @@ public class StoreTests
 		PlayerPrefs.SetString ("ProductID_22", "privovan.masterchef.pack2");
 		player.Type ("wait 0.1");
 		Assert.Equal (7000, PlayerPrefs.GetInt ("Total_Cash"));
+	}
+
+	[Fact]
+	public void TheInAppPanelShowsTheCoinsWhenItOpensAndWhenAPurchaseIsCredited ()
+	{
+		Commands player = Play.Level (3, true, "Total_Cash", 5000);
+		player.Type ("click UI Root/HUD/inapp_btn");
+		Assert.Equal ("5000", Text ("UI Root/InAppPanel/store/coins_lbl"));
+		PlayerPrefs.SetString ("ProductID_11", "privovan.masterchef.pack2");
+		player.Type ("wait 0.1");
+		Assert.Equal ("11000", Text ("UI Root/InAppPanel/store/coins_lbl"));
 	}
 }
