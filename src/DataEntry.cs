@@ -948,8 +948,8 @@ public class DataEntry : MonoBehaviour {
 				istimeReset=false;
 				}
 				
-				levelTotal_customer = 57;
-				total_order = 23;
+				levelTotal_customer = 23;
+				total_order = 57;
 				burger_count = 7;
 				burgerLat_count = 0;
 				burgerTom_count= 8;
@@ -1277,8 +1277,8 @@ public class DataEntry : MonoBehaviour {
 				level_time = 235;
 				istimeReset=false;
 				}
-				levelTotal_customer = 99;
-				total_order = 41;
+				levelTotal_customer = 41;
+				total_order = 99;
 				
 				burger_count = 8;
 				burgerLat_count = 8;

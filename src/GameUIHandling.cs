@@ -39,7 +39,7 @@ public class GameUIHandling : MonoBehaviour
 		GameUIHandling.isStopEverything = false;
 		currentTarget_lbl.text = "0";
 		target_lbl.text = DataEntry.leveltarget.ToString ();
-		currentTime_lbl.text = (DataEntry.level_time / 60).ToString () + ":" + (DataEntry.level_time % 60).ToString ();
+		currentTime_lbl.text = (DataEntry.level_time / 60).ToString ("00") + ":" + (DataEntry.level_time % 60).ToString ("00");
 		customer_lbl.text = DataEntry.levelTotal_customer.ToString ();
 		blackscreen.SetActive (false);
 		levelOver_panel.SetActive (false);

@@ -149,7 +149,7 @@ public class itemsHandling : MonoBehaviour
                 }
                 if (name == "drink")
                 {
-                    transform.Find("fill").GetComponent<SpriteRenderer>().sortingOrder = initial_layer + 1;
+                    transform.Find("fill").GetComponent<SpriteRenderer>().sortingOrder = transform.GetComponent<SpriteRenderer>().sortingOrder + 1;
                 }
 			}
 		}
@@ -182,7 +182,7 @@ public class itemsHandling : MonoBehaviour
 				
 			if(name == "drink")
 			{
-				transform.Find("fill").GetComponent<SpriteRenderer>().sortingOrder = pickUpLayer +1;
+				transform.Find("fill").GetComponent<SpriteRenderer>().sortingOrder = GetComponent<SpriteRenderer>().sortingOrder +1;
                 GetComponent<SpriteRenderer>().sprite = pickUpImg;				
 			}	
 			else if(name.Contains("burger"))

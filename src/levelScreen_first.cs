@@ -156,7 +156,7 @@ public class levelScreen_first : MonoBehaviour
                 return totalStars;
             }
         }
-        return 0;
+        return totalStars;
     }
   
   	

@@ -29,8 +29,6 @@ public class onBillClick : MonoBehaviour
 
         if (GamePlayHandling.isOfflineMode)
         {
-            SoundManager.Static.CoinCollectSoundPlay();
-
             PlayerPrefs.SetInt("Total_Cash", PlayerPrefs.GetInt("Total_Cash") + payAmount);
             Debug.Log("Total_Cash :" + PlayerPrefs.GetInt("Total_Cash"));
         }

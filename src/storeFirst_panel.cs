@@ -91,7 +91,7 @@ public class storeFirst_panel : MonoBehaviour {
 					{
 						gg.transform.Find("button/amount").GetComponent<UILabel>().text = fooditems_price[i,PlayerPrefs.GetInt(fooditems_key[i])-1].ToString();
 
-						if(fooditems_price[i,PlayerPrefs.GetInt(fooditems_key[i])-1] <= PlayerPrefs.GetInt("Total_Cash"))
+						if(j == PlayerPrefs.GetInt(fooditems_key[i]) && fooditems_price[i,PlayerPrefs.GetInt(fooditems_key[i])-1] <= PlayerPrefs.GetInt("Total_Cash"))
 						{
 							home.totalUpgradabale_items++;
 						}
@@ -143,7 +143,7 @@ public class storeFirst_panel : MonoBehaviour {
 					{
 						gg.transform.Find("button/amount").GetComponent<UILabel>().text = machineitems_price[i,PlayerPrefs.GetInt(machineitem_key[i])-1].ToString();
 
-						if(machineitems_price[i,PlayerPrefs.GetInt(machineitem_key[i])-1] <= PlayerPrefs.GetInt("Total_Cash"))
+						if(j == PlayerPrefs.GetInt(machineitem_key[i]) && machineitems_price[i,PlayerPrefs.GetInt(machineitem_key[i])-1] <= PlayerPrefs.GetInt("Total_Cash"))
 						{
 							home.totalUpgradabale_items++;
 						}

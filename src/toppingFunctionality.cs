@@ -140,6 +140,10 @@ public class toppingFunctionality : MonoBehaviour {
                     Destroy(this.gameObject, 0.1f);
                 
                 }
+                else
+                {
+                    isDropped = true;
+                }
             }
             
 
@@ -164,11 +168,11 @@ public class toppingFunctionality : MonoBehaviour {
 			        {
 			            selected_obj = col.transform.Find(this.name).gameObject;
 
-			            if (this.name=="tomato")
+			            if (this.name=="tomato" && collided_obj != col.gameObject)
 			            {
 			                SoundManager.Static.AddTomatoSoundPlay();
 
-			            }else if (this.name=="lattuce")
+			            }else if (this.name=="lattuce" && collided_obj != col.gameObject)
 			            {
 			                SoundManager.Static.AddLattuceSoundPlay();
 			            }
@@ -187,7 +191,10 @@ public class toppingFunctionality : MonoBehaviour {
             {
                 selected_obj = col.transform.Find(this.name).gameObject;
 
-                SoundManager.Static.AddSauseSoundPlay();
+                if (collided_obj != col.gameObject)
+                {
+                    SoundManager.Static.AddSauseSoundPlay();
+                }
 
                 isCollide = true;
                 collided_obj = col.gameObject;

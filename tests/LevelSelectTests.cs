@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -81,6 +82,16 @@ public class LevelSelectTests
 			Assert.True (On (Levels + "backBtn"));
 			Assert.Equal (panel < 5, On (Levels + "nextBtn"));
 		}
+	}
+
+	[Fact]
+	public void TheStarTotalTakesEveryLevelWhenAllAreOpen ()
+	{
+		Commands player = Home ();
+		PlayerPrefsX.SetBoolArray ("unlockLevel_first", Enumerable.Repeat (true, 51).ToArray ());
+		PlayerPrefsX.SetIntArray ("starLevel_first", Enumerable.Repeat (2, 51).ToArray ());
+		player.Type ("click UI Root/home_panel/play_btn", "wait 0.2");
+		Assert.Equal (102, levelScreen_first.CheckStarsCondition ());
 	}
 
 	[Fact]

@@ -89,6 +89,10 @@ public class LevelTests
 		Assert.Equal (9, DataEntry.levelTotal_customer);
 		Assert.Equal (new[] { 0, 0, 0, 0, 0, 2, 2, 2, 2, 6, 6, 6, 6, 6 }, Play.Data.customerItemsList.OrderBy (i => i));
 		Assert.Equal (new[] { 1, 1, 1, 1, 1, 2, 2, 2, 3 }, Play.Data.customerOrderNoList.OrderBy (i => i));
+		foreach (int level in new[] { 22, 34 }) {
+			Play.Level (level, false);
+			Assert.Equal (Play.Data.customerOrderNoList.Count, DataEntry.levelTotal_customer);
+		}
 	}
 
 	[Fact]

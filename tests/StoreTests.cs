@@ -6,11 +6,13 @@ public class StoreTests
 	const string Food = "UI Root/store/food_scroll/food_items/";
 	const string Machines = "UI Root/store/machine_scroll/machine_items/";
 
-	static Commands Store (int cash)
+	static Commands Store (int cash, params object[] prefs)
 	{
 		Commands player = Harness.Fresh ();
 		Runtime.Run (2.1f);
 		PlayerPrefs.SetInt ("Total_Cash", cash);
+		for (int i = 0; i < prefs.Length; i += 2)
+			PlayerPrefs.SetInt ((string)prefs [i], (int)prefs [i + 1]);
 		player.Type ("click UI Root/home_panel/store_btn", "wait 0.3");
 		return player;
 	}
@@ -85,6 +87,10 @@ public class StoreTests
 		Store (600);
 		// burger, tikki (500) and the two places and the tikki pan (600) at level 1 are affordable
 		Assert.Equal (5, home.totalUpgradabale_items);
+		// a food and a machine at level 2 count once each: burger (3000), tikki pan (2000), tikki, hot dog,
+		// sausage, the two places, the tikki pan upgrade, the sausage pan and its upgrade
+		Store (3000, "burgerUpdateNo_first", 2, "TikkiPanCount_first", 2);
+		Assert.Equal (10, home.totalUpgradabale_items);
 	}
 
 	[Fact]
