@@ -25,6 +25,13 @@ public static class Harness
 		return player;
 	}
 
+	/// <summary>Saves int prefs given as key, value pairs.</summary>
+	public static void Save (params object[] prefs)
+	{
+		for (int i = 0; i < prefs.Length; i += 2)
+			PlayerPrefs.SetInt ((string)prefs [i], (int)prefs [i + 1]);
+	}
+
 	/// <summary>Runs typed lines as the player's standard input would bring them.</summary>
 	public static void Type (this Commands player, params string[] lines)
 	{

@@ -12,8 +12,7 @@ public static class Play
 		Commands player = Harness.Fresh ();
 		Runtime.Run (2.1f);
 		PlayerPrefsX.SetBool ("isTuotialActive", false);
-		for (int i = 0; i < prefs.Length; i += 2)
-			PlayerPrefs.SetInt ((string)prefs [i], (int)prefs [i + 1]);
+		Harness.Save (prefs);
 		levelScreen_first.selectedLevel = level;
 		Application.LoadLevel ("PlayMode");
 		player.Type ("wait 0.04");

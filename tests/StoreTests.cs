@@ -11,8 +11,7 @@ public class StoreTests
 		Commands player = Harness.Fresh ();
 		Runtime.Run (2.1f);
 		PlayerPrefs.SetInt ("Total_Cash", cash);
-		for (int i = 0; i < prefs.Length; i += 2)
-			PlayerPrefs.SetInt ((string)prefs [i], (int)prefs [i + 1]);
+		Harness.Save (prefs);
 		player.Type ("click UI Root/home_panel/store_btn", "wait 0.3");
 		return player;
 	}
