@@ -92,7 +92,7 @@ public class SoundManager : MonoBehaviour {
 		// A missing key counts as on (default 1), and any stored value other than 1 mutes. The
 		// volume is set only here, so nothing in this class changes it when "sound_on" changes
 		// later.
-		if (PlayerPrefs.GetInt("sound_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("sound_on", 1) == 1)
 		{
 			GetComponent<AudioSource>().volume = 1.0f;
 		}
@@ -112,7 +112,7 @@ public class SoundManager : MonoBehaviour {
 		// "music_on" is read on every call, so toggling it takes effect on the next effect. For
 		// example, if it is stored as 0, the button press is silent, and if the key was never
 		// saved it plays.
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (ButtonSound != null)
 			{
@@ -122,7 +122,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void CustomerOrderPopUpSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (CustomerOrderPopUpSound != null)
 			{
@@ -132,7 +132,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void FriesSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (FriesFrySound != null)
 			{
@@ -142,7 +142,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void PuddingRefillSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (PuddingRefillSound != null)
 			{
@@ -152,7 +152,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void TableItemTapSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (TableItemTapSound != null)
 			{
@@ -162,7 +162,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void AddSauseSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (AddSauceSound != null)
 			{
@@ -172,7 +172,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void AddLattuceSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (AddLattuceSound != null)
 			{
@@ -182,7 +182,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void AddTomatoSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (AddTomatoSound != null)
 			{
@@ -193,7 +193,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void LoadingPageSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (LoadingPageSound != null)
 			{
@@ -204,7 +204,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void PromptPopUpSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (PromptPopUpSound != null)
 			{
@@ -215,7 +215,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void PromptPopDownSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (PromptPopDownSound != null)
 			{
@@ -227,7 +227,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void DustbinSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (DustbinSound != null)
 			{
@@ -238,7 +238,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void ReadySoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (FoodReadySound != null)
 			{
@@ -249,7 +249,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void CustomerComeSoundPlay(int Index)
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			// With a three-element array, Index 3 throws IndexOutOfRangeException here rather than
 			// being skipped.
@@ -262,7 +262,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void CustomerAngrySoundPlay(int Index)
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (CustomerAngrySound[Index] != null)
 			{
@@ -273,7 +273,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void CustomerLeaveSoundPlay(int Index)
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (CustomerLeaveSound[Index] != null)
 			{
@@ -284,7 +284,7 @@ public class SoundManager : MonoBehaviour {
 	public void CustomerImpatientSoundPlay(int Index)
 	{
 		
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (CustomerImpatientSound[Index] != null)
 			{
@@ -295,7 +295,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void NewItemUnlockSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (NewItemUnlockSound != null)
 			{
@@ -306,7 +306,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void LockFoodSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (LockFoodSound != null)
 			{
@@ -317,7 +317,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void LevelStartSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (LevelStartSound != null)
 			{
@@ -329,7 +329,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void LevelFailedSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (LevelFailedSound != null)
 			{
@@ -339,7 +339,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void MultiplayerConnectedSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (MultiplayerConnectedSound != null)
 			{
@@ -349,7 +349,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void MultiplayerWinSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (MultiplayerWinSound != null)
 			{
@@ -359,7 +359,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void MultiplayerFailSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (MultiplayerFailSound != null)
 			{
@@ -369,7 +369,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void MultiplayerDrawSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (MultiplayerDrawSound != null)
 			{
@@ -379,7 +379,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void LevelFailedTimeOutSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (LevelFailTimeOutSound != null)
 			{
@@ -390,7 +390,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void LevelCompleteSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (LevelCompleteSound != null)
 			{
@@ -401,7 +401,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void StarSoundPlay(int Index)
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			// Any Index other than 0, 1 or 2 passes the setting check and then plays nothing.
 			if (Index == 0)
@@ -430,7 +430,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void CoinCollectSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (CoinCollectSound != null)
 			{
@@ -445,7 +445,7 @@ public class SoundManager : MonoBehaviour {
 
 		// Either branch assigns and starts the clip, so the track plays whatever "sound_on" holds;
 		// its loudness comes only from the volume set in Awake.
-		if (PlayerPrefs.GetInt("sound_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("sound_on", 1) == 1)
 		{
 			// The clip comparison stops a repeat call from restarting the track from the
 			// beginning. Coming from the inner track, the clip is swapped and playback restarts.
@@ -471,7 +471,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void InnerBgSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("sound_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("sound_on", 1) == 1)
 		{
 			// Mirrors the outer-track logic: it restarts only when switching away from another
 			// clip, and it plays regardless of "sound_on".
@@ -496,7 +496,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void FoodUpgradeSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			if (FoodUpgradeSound != null)
 			{
@@ -549,7 +549,7 @@ public class SoundManager : MonoBehaviour {
 
 			// When music is off, the object is still created but silent, and ResumeMusic leaves
 			// it silent.
-			if (PlayerPrefs.GetInt("music_on", 1) == (int)1)
+			if (PlayerPrefs.GetInt("music_on", 1) == 1)
 			{
 				aGamePlayObj.GetComponent<AudioSource>().Play();
 			}
@@ -597,7 +597,7 @@ public class SoundManager : MonoBehaviour {
 	{
 		string str = "MusicLoopInstance(" + audioName + ")";
 		GameObject aGamePlayObj = GameObject.Find(str);
-		if (aGamePlayObj != null && PlayerPrefs.GetInt("music_on", 1) == (int)1)
+		if (aGamePlayObj != null && PlayerPrefs.GetInt("music_on", 1) == 1)
 		{
 			aGamePlayObj.GetComponent<AudioSource>().Play();
 		}
