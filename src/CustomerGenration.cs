@@ -81,10 +81,8 @@ public class CustomerGenration : MonoBehaviour {
 	
 	public IEnumerator generate_Customer_enum(int custNo)
 	{
-		int sendNo = 0;
 		if((current_customerNo < total_customer) && (generatedCustomer[custNo-1] == null)){
 			generatedCustomer [custNo - 1] = Instantiate (allCustomers [selectRendom]) as GameObject;
-			sendNo = selectRendom;
 			selectRendom++;
 			current_customerNo++;
 			if (selectRendom >= allCustomers.Length) {

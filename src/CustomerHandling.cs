@@ -190,7 +190,7 @@ public class CustomerHandling : MonoBehaviour {
 				order1.transform.parent = OrderPrompt.transform;
 				order1.transform.localPosition = order_place[1].transform.localPosition;
 				order1.transform.localScale = new Vector3(0.8f,0.8f,1);
-				order1.name = order1.name.Replace ("(Clone)", string.Empty);;
+				order1.name = order1.name.Replace ("(Clone)", string.Empty);
 
 				if(PlayerPrefsX.GetBool("isTuotialActive")){	
 					GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut8").gameObject.SetActive(true);
@@ -211,7 +211,7 @@ public class CustomerHandling : MonoBehaviour {
 				order1.transform.parent = OrderPrompt.transform;
 				order1.transform.localPosition = order_place[1].transform.localPosition;
 				order1.transform.localScale = new Vector3(0.8f,0.8f,1);
-				order1.name = order1.name.Replace ("(Clone)", string.Empty);;
+				order1.name = order1.name.Replace ("(Clone)", string.Empty);
 
 				if(PlayerPrefsX.GetBool("isTuotialActive")){	
 					GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut11").gameObject.SetActive(true);
@@ -244,7 +244,7 @@ public class CustomerHandling : MonoBehaviour {
 					order1.transform.parent = OrderPrompt.transform;
 					order1.transform.localPosition = order_place[i-1].transform.localPosition;
 					order1.transform.localScale = new Vector3(0.8f,0.8f,1);
-					order1.name = order1.name.Replace ("(Clone)", string.Empty);;
+					order1.name = order1.name.Replace ("(Clone)", string.Empty);
 				}
 				
 			}	

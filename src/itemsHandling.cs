@@ -187,8 +187,7 @@ public class itemsHandling : MonoBehaviour
 			}	
 			else if(name.Contains("burger"))
 			{
-				string tempName = string.Empty;
-				tempName = "burger";
+				string tempName = "burger";
 				if(transform.Find("tikki").gameObject.activeSelf)
 				{
 					tempName = tempName + "+tikki";
@@ -216,8 +215,7 @@ public class itemsHandling : MonoBehaviour
 			}
 			else if(name.Contains("sausage"))
 			{
-				string tempName = string.Empty;
-				tempName = "sausage";
+				string tempName = "sausage";
 				if(transform.Find("sas").gameObject.activeSelf)
 				{
 					tempName = tempName + "+sas";
@@ -357,8 +355,7 @@ public class itemsHandling : MonoBehaviour
     {       
         if (name.Contains("burger"))
         {
-            string tempName = string.Empty;
-            tempName = "burger";
+            string tempName = "burger";
             if (transform.Find("tikki").gameObject.activeSelf)
             {
                 tempName = tempName + "+tikki";
@@ -392,8 +389,7 @@ public class itemsHandling : MonoBehaviour
         }
         else if (name.Contains("sausage"))
         {
-            string tempName = string.Empty;
-            tempName = "sausage";
+            string tempName = "sausage";
             if (transform.Find("sas").gameObject.activeSelf)
             {
                 tempName = tempName + "+sas";

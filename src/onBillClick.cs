@@ -46,7 +46,6 @@ public class onBillClick : MonoBehaviour
             {
                 GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut8").gameObject.SetActive(false);
                 GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut9").gameObject.SetActive(false);
-                GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut10").gameObject.SetActive(true); 
                 GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut10").gameObject.SetActive(true);
              }
         }
