@@ -11,7 +11,7 @@ public class CustomerGenration : MonoBehaviour {
 
 	int[] initial_xPos = new int[] {12,12}; 
 
-	int selectRendom;
+	int nextCustomerIndex;
 	int total_customer;
 
 	// Use this for initialization
@@ -21,7 +21,7 @@ public class CustomerGenration : MonoBehaviour {
 		current_customerNo = 0;
 		total_customer = DataEntry.levelTotal_customer;
 		generatedCustomer = new GameObject[onScreenCustomers];
-		selectRendom = Random.Range(0,allCustomers.Length);
+		nextCustomerIndex = Random.Range(0,allCustomers.Length);
 
 		yield return new WaitForSeconds(5);
 
@@ -82,15 +82,15 @@ public class CustomerGenration : MonoBehaviour {
 	public IEnumerator generate_Customer_enum(int custNo)
 	{
 		if((current_customerNo < total_customer) && (generatedCustomer[custNo-1] == null)){
-			generatedCustomer [custNo - 1] = Instantiate (allCustomers [selectRendom]) as GameObject;
-			selectRendom++;
+			generatedCustomer [custNo - 1] = Instantiate (allCustomers [nextCustomerIndex]) as GameObject;
+			nextCustomerIndex++;
 			current_customerNo++;
-			if (selectRendom >= allCustomers.Length) {
-				selectRendom = 0;
+			if (nextCustomerIndex >= allCustomers.Length) {
+				nextCustomerIndex = 0;
 			}
 
-			int rr = Random.Range(0,initial_xPos.Length);
-			generatedCustomer[custNo-1].GetComponent<CustomerHandling>().initial_pos = new Vector3(initial_xPos[rr], customer_place[custNo-1].transform.position.y, 0);
+			int xPosIndex = Random.Range(0,initial_xPos.Length);
+			generatedCustomer[custNo-1].GetComponent<CustomerHandling>().initial_pos = new Vector3(initial_xPos[xPosIndex], customer_place[custNo-1].transform.position.y, 0);
 			generatedCustomer[custNo-1].GetComponent<CustomerHandling>().final_pos = customer_place[custNo-1].transform.position;
 			generatedCustomer[custNo-1].GetComponent<CustomerHandling>().bill_obj = customer_place[custNo-1].transform.Find("bill_amount").gameObject;
 			generatedCustomer[custNo-1].GetComponent<CustomerHandling>().cust_no = custNo;
@@ -98,12 +98,12 @@ public class CustomerGenration : MonoBehaviour {
 			generatedCustomer [custNo - 1].transform.parent = transform;
 			generatedCustomer [custNo - 1].SetActive(false);
 			
-			int tt = Random.Range(0,5);
+			int waitTime = Random.Range(0,5);
 
 			if(PlayerPrefsX.GetBool("isTuotialActive")){
-				tt = 0;
+				waitTime = 0;
 			}
-			yield return new WaitForSeconds(tt);
+			yield return new WaitForSeconds(waitTime);
 			if(!GameUIHandling.isTimeOver && !GameUIHandling.isStopEverything){
 				generatedCustomer [custNo - 1].SetActive(true);
 			}

@@ -34,7 +34,7 @@ public class CustomerHandling : MonoBehaviour {
 	GameUIHandling GUIH;
 	bool isImpatientSound;
 	bool isAngrySound;
-	int temp;
+	int orderItem;
 
 	void Start () {
 
@@ -105,8 +105,8 @@ public class CustomerHandling : MonoBehaviour {
 
 	IEnumerator blinkEye()
 	{
-		int timeB = Random.Range(1,8);
-		yield return new WaitForSeconds(timeB);
+		int blinkWait = Random.Range(1,8);
+		yield return new WaitForSeconds(blinkWait);
 		transform.Find("customer/eye1").GetComponent<SpriteRenderer>().sprite = closeEye;
 		transform.Find("customer/eye2").GetComponent<SpriteRenderer>().sprite = closeEye;
 		yield return new WaitForSeconds(0.2f);
@@ -237,10 +237,10 @@ public class CustomerHandling : MonoBehaviour {
 			for(int i=1; i<=noOfOrders; i++)
 			{
 				if(DE.customerItemsList.Count > 0){
-					temp = DE.customerItemsList[0];
+					orderItem = DE.customerItemsList[0];
 					DE.customerItemsList.RemoveAt(0);
 				
-					GameObject order1 = Instantiate(DE.allOrders[temp], Vector3.zero, Quaternion.identity) as GameObject;
+					GameObject order1 = Instantiate(DE.allOrders[orderItem], Vector3.zero, Quaternion.identity) as GameObject;
 					order1.transform.parent = OrderPrompt.transform;
 					order1.transform.localPosition = order_place[i-1].transform.localPosition;
 					order1.transform.localScale = new Vector3(0.8f,0.8f,1);
@@ -254,7 +254,7 @@ public class CustomerHandling : MonoBehaviour {
 	public void checkServedItem()
 	{
 				
-		int smc = 0;
+		int servedCount = 0;
 		if(currentHealth < 100){
 			currentHealth = currentHealth+20;
 			if(currentHealth > 100){
@@ -265,11 +265,11 @@ public class CustomerHandling : MonoBehaviour {
 		{
 			if(OrderPrompt.transform.GetChild(i).tag == "served")
 			{
-				smc++;
+				servedCount++;
 			}
 		}
-		Debug.Log(smc+" "+noOfOrders);
-		if(smc == noOfOrders)
+		Debug.Log(servedCount+" "+noOfOrders);
+		if(servedCount == noOfOrders)
 		{
 			DataEntry.serverdCustomer++;
 			checkAmount();

@@ -92,7 +92,7 @@ public class GameUIHandling : MonoBehaviour
 		target_panel.transform.Find ("prompt").GetComponent<Animator> ().Play ("Close");
 	
 		InvokeRepeating ("levelTimer", 0, 1);
-		StartCoroutine (fasle_me (target_panel));
+		StartCoroutine (false_me (target_panel));
 		SoundManager.Static.LevelStartSoundPlay ();
 	}
 
@@ -371,11 +371,11 @@ public class GameUIHandling : MonoBehaviour
 		Time.timeScale = 1f;
 		GameUIHandling.isStopEverything = false;
 		paused_panel.transform.Find ("prompt").GetComponent<Animator> ().Play ("Close");
-		StartCoroutine (fasle_me (paused_panel));
+		StartCoroutine (false_me (paused_panel));
 		SoundManager.ResumeMusic("TimerRemainingSound");
 	}
 
-	IEnumerator fasle_me (GameObject gg)
+	IEnumerator false_me (GameObject gg)
 	{
 		yield return new WaitForSeconds (0.5f);
 		gg.SetActive (false);

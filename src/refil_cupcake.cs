@@ -18,31 +18,31 @@ public class refil_cupcake : MonoBehaviour {
         Coin_Value(refilAmount);
     }
 
-    void Coin_Value(int ST)
+    void Coin_Value(int amount)
     {
-        if (ST >= 0)
+        if (amount >= 0)
         {
 
-            string n = ST.ToString();
-            string n1 = string.Empty;
+            string digits = amount.ToString();
+            string digitList = string.Empty;
 
-            for (int z2 = 0; z2 < n.Length; z2++)
+            for (int i = 0; i < digits.Length; i++)
             {
-                n1 += n[z2] + ",";
+                digitList += digits[i] + ",";
             }
 
-            NumberArray = n1.Split(","[0]);
+            NumberArray = digitList.Split(',');
             Debug.Log("NumberArray " + NumberArray.Length);
 
-            for (int z3 = 0; z3 < NumberObject.Length; z3++)
+            for (int i = 0; i < NumberObject.Length; i++)
             {
-                NumberObject[z3].SetActive(false);
+                NumberObject[i].SetActive(false);
             }
 
-            for (int z4 = 0; z4 < NumberArray.Length - 1; z4++)
+            for (int i = 0; i < NumberArray.Length - 1; i++)
             {
-                NumberObject[z4].SetActive(true);
-                NumberObject[z4].GetComponent<SpriteRenderer>().sprite = NumberImage[int.Parse(NumberArray[z4])];
+                NumberObject[i].SetActive(true);
+                NumberObject[i].GetComponent<SpriteRenderer>().sprite = NumberImage[int.Parse(NumberArray[i])];
             }
 
         }
