@@ -118,16 +118,6 @@ public class toppingFunctionality : MonoBehaviour {
                     {
                         collided_obj.GetComponent<itemsHandling>().changeBurgerSasImg_local();
                     }
-
-                    if (this.name!="sauce")
-                    {
-                        
-                    }
-                    else
-                    {
-                        isDropped = true;
-                    }
-
                 }
 
                 if (this.name != "sauce")
